@@ -439,7 +439,7 @@ namespace MagicKeypad01
 		}
 
 		//指定したフォルダ以下に存在するファイルを全て取得する
-		private static void GetAllFiles(string folder, string searchPattern, ref ArrayList files) 
+		internal static void GetAllFiles(string folder, string searchPattern, ref ArrayList files) 
 		{
 			//フォルダ内のファイル一覧を取得する
 			string[] fs		= System.IO.Directory.GetFiles(folder, searchPattern);

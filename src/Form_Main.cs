@@ -220,7 +220,12 @@ namespace MagicKeypad01
 			// Windows フォーム デザイナ サポートに必要です。
 			//
 			InitializeComponent();
+			Global.mkp = keypad;
+			Global.mainWindow = this;
 		}
+
+		public void openSequenceSetting() { MenuItem_SequenceSetting_Click(this, EventArgs.Empty); }
+		public void ShowMainForm() { notifyIcon1_DoubleClick(this, EventArgs.Empty); }
 
 
 

@@ -13,5 +13,7 @@ namespace MagicKeypad01
         public static UusbdState UusbdDevice = new UusbdState();
         public static bool UusbdRunning = false;
         public static string debugStr = "";
+        public static MagicKeypad mkp;
+        public static Form_Main mainWindow;
     }
 }
