@@ -437,6 +437,8 @@ int ReadFile(intptr_t handle, void *buf, unsigned int n, unsigned int *nread,
         if (pfd[0].revents & (POLLERR | POLLNVAL))
             break;
         ssize_t got = read(fd, buf, n);
+        if (got < 0 && errno == EAGAIN)
+            continue;     /* another thread took the report */
         if (got > 0) {
             if (nread)
                 *nread = (unsigned int)got;

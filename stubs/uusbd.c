@@ -22,14 +22,16 @@ static const char *fifo_path(void)
 }
 
 /* Opens the FIFO read-write, so there is always a writer and reads never see
- * end-of-file while outside writers come and go.  -1 if there is no FIFO. */
+ * end-of-file while outside writers come and go, and non-blocking, so that a
+ * reader that another thread beat to a report goes back to waiting in
+ * ReadFile.  -1 if there is no FIFO. */
 intptr_t Uusbd_Open(void)
 {
     struct stat st;
     const char *path = fifo_path();
     if (stat(path, &st) != 0 || !S_ISFIFO(st.st_mode))
         return -1;
-    int fd = open(path, O_RDWR | O_CLOEXEC);
+    int fd = open(path, O_RDWR | O_NONBLOCK | O_CLOEXEC);
     return fd < 0 ? -1 : fd;
 }
 
