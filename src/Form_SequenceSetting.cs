@@ -185,7 +185,8 @@ namespace MagicKeypad01
 
 		private void dataGridView_KeyList_SelectionChanged(object sender, System.EventArgs e)
 		{
-			if (dataGridView_KeyList.CurrentRow != null)
+			// Mono raises this inside Rows.Add, before the new row's values are set.
+			if (dataGridView_KeyList.CurrentRow != null && dataGridView_KeyList.CurrentRow.Cells[0].Value != null)
 			{
 				if (DeviceType == 0)
 					RefreshSequencePanel(Convert.ToInt32(dataGridView_KeyList[0, dataGridView_KeyList.CurrentRow.Index].Value.ToString().Substring(2, 2), 16));

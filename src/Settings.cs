@@ -8,8 +8,8 @@ namespace MagicKeypad01
     public class Settings
     {
         // メインウィンドウ (デザイナの ClientSize 292x145 に枠とメニューを足した大きさ)
-        public int WindowPosX = 0;
-        public int WindowPosY = 0;
+        public int WindowPosX = 200;
+        public int WindowPosY = 200;
         public int WindowWidth = 300;
         public int WindowHeight = 200;
         public int MinimizedAtStartup = 0;

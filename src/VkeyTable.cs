@@ -28,7 +28,7 @@ namespace MagicKeypad01
                 { "VK_CANCEL", "Break", "10", "0" },
                 { "VK_MBUTTON", "マウス中央", "0", "0" },
                 { "VK_XBUTTON1", "マウスX1", "0", "0" },
-                { "VK_XBUTTON2", "マウスX1", "0", "0" },
+                { "VK_XBUTTON2", "マウスX2", "0", "0" },
                 { "VK_$07", "", "0", "0" },
                 { "VK_BACK", "Backspace", "1", "0" },
                 { "VK_TAB", "Tab", "1", "0" },

@@ -46,9 +46,11 @@ int uio_out(int port, unsigned char value, int flag)
 }
 
 /* Reads one input port from the file.  -1 (value unchanged) for a missing
- * or unparsable file or a bad port. */
+ * file or a bad port.  A file that is being rewritten (empty or cut short)
+ * reads as it last read. */
 int uio_inp(unsigned char *value, int port, int flag)
 {
+    static unsigned char last_in[2] = { 0xFF, 0xFF };
     (void)flag;
     if (!value || (port != 0 && port != 1))
         return -1;
@@ -58,8 +60,10 @@ int uio_inp(unsigned char *value, int port, int flag)
     unsigned int in[2];
     int parsed = fscanf(f, "%x %x", &in[0], &in[1]);
     fclose(f);
-    if (parsed != 2 || in[0] > 0xFF || in[1] > 0xFF)
-        return -1;
-    *value = (unsigned char)in[port];
+    if (parsed == 2 && in[0] <= 0xFF && in[1] <= 0xFF) {
+        last_in[0] = (unsigned char)in[0];
+        last_in[1] = (unsigned char)in[1];
+    }
+    *value = last_in[port];
     return 0;
 }

@@ -32,5 +32,33 @@ namespace MagicKeypad01.Tests
             Assert.Equal(DialogResult.Cancel, f.DialogResult);
             Assert.Equal("A|3|65|3|0|0|0|_|_|_", f.Action.WriteAction());
         }
+
+        [Fact]
+        public void SequenceSettingShowsAndSavesTheSelectedKeysSequence()
+        {
+            TestFiles.Clean();
+            KeyList key = new KeyList();
+            key.Load("1E,1F");
+            Sequence[,] seq = new Sequence[256, 2];
+            SequenceFileIO.LoadSequenceSetting("default", ref seq, 0, key);
+            seq[0x1F, 0].SetName("二番目");
+            SequenceFileIO.SaveSequenceSetting("default", ref seq, 0, key);
+
+            Form_SequenceSetting f = new Form_SequenceSetting();
+            f.ActiveSequenceSet = "default";
+            f.DeviceType = 0;
+            f.key.Load("1E,1F");
+            f.Show();
+            DataGridView grid = Find<DataGridView>(f, "dataGridView_KeyList");
+            grid.CurrentCell = grid[0, 1];
+            TextBox name = Find<TextBox>(f, "textBox_SequenceName");
+            Assert.Equal("二番目", name.Text);
+            name.Text = "変更";
+            Find<Button>(f, "button_OK").PerformClick();
+
+            SequenceFileIO.LoadSequenceSetting("default", ref seq, 0, key);
+            Assert.Equal("変更", seq[0x1F, 0].GetName());
+            Assert.Equal("", seq[0x1E, 0].GetName());
+        }
     }
 }
