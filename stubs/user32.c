@@ -14,6 +14,7 @@
 #include <X11/Xlib.h>
 #include <X11/Xutil.h>
 #include <X11/keysym.h>
+#include <X11/extensions/XRes.h>
 #include <X11/extensions/XTest.h>
 
 /* ------------------------------------------------------------------ */
@@ -135,11 +136,58 @@ static unsigned long find_pid(Window w, Atom name)
     return pid;
 }
 
+/* The program's own window: w itself, or under a window manager's frame the
+ * descendant that carries WM_STATE; w if there is none. */
+static Window client_window(Window w, Atom wm_state)
+{
+    Atom type;
+    int format;
+    unsigned long items, after;
+    unsigned char *data = NULL;
+    Window found = 0, root, parent, *children = NULL;
+    unsigned int count = 0;
+    if (XGetWindowProperty(dpy, w, wm_state, 0, 0, False, AnyPropertyType, &type,
+                           &format, &items, &after, &data) == Success && type != None)
+        found = w;
+    if (data)
+        XFree(data);
+    if (!found && XQueryTree(dpy, w, &root, &parent, &children, &count)) {
+        for (unsigned int i = 0; i < count && !found; i++)
+            found = client_window(children[i], wm_state);
+    }
+    if (children)
+        XFree(children);
+    return found;
+}
+
+/* The process of the X client that made w, from the X-Resource extension,
+ * for windows without _NET_WM_PID (Mono's own, for one); 0 if unknown. */
+static unsigned long client_pid(Window w)
+{
+    XResClientIdSpec spec = { w, XRES_CLIENT_ID_PID_MASK };
+    long count = 0;
+    XResClientIdValue *ids = NULL;
+    unsigned long pid = 0;
+    if (XResQueryClientIds(dpy, 1, &spec, &count, &ids) == Success) {
+        for (long i = 0; i < count && pid == 0; i++) {
+            pid_t p = XResGetClientPid(&ids[i]);
+            if (p > 0)
+                pid = (unsigned long)p;
+        }
+        XResClientIdsDestroy(count, ids);
+    }
+    return pid;
+}
+
 int GetWindowThreadProcessId(intptr_t hwnd, unsigned int *pid)
 {
     unsigned long found = 0;
     if (hwnd != 0 && begin()) {
         found = find_pid((Window)hwnd, XInternAtom(dpy, "_NET_WM_PID", False));
+        if (found == 0) {
+            Window client = client_window((Window)hwnd, XInternAtom(dpy, "WM_STATE", False));
+            found = client_pid(client ? client : (Window)hwnd);
+        }
         end();
     }
     if (pid)

@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Windows.Forms;
 using Xunit;
 
 namespace MagicKeypad01.Tests
@@ -9,7 +10,7 @@ namespace MagicKeypad01.Tests
         public void FocusedProgramPicksItsSet()
         {
             ProcessInfo other = new ProcessInfo();
-            other.ProcessName = "mono";
+            other.ProcessName = Process.GetCurrentProcess().ProcessName;
             other.TargetSequenceSet = "other";
             ProcessInfo rule = new ProcessInfo();
             rule.ProcessName = "xterm";
@@ -29,6 +30,14 @@ namespace MagicKeypad01.Tests
                 Assert.Equal("work", set);
                 // 変化がなければ false
                 Assert.False(changer.GetSettingByProcess(ref set));
+
+                // _NET_WM_PID のないウィンドウ (Mono のフォーム) もプロセスがわかる
+                Form form = new Form();
+                form.Show();
+                TestFiles.Run("xdotool", "windowfocus --sync " + form.Handle);
+                TestFiles.WaitFor(() => changer.GetSettingByProcess(ref set));
+                form.Close();
+                Assert.Equal("other", set);
             }
             finally
             {
