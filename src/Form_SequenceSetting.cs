@@ -92,7 +92,8 @@ namespace MagicKeypad01
 			dataGridView_KeyList.MultiSelect = false;
 			dataGridView_KeyList.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			dataGridView_KeyList.CellBorderStyle = DataGridViewCellBorderStyle.None;
-			dataGridView_KeyList.RowTemplate.Height = 14;
+			// Mono draws no cell text in a row less than 4 pixels taller than the font.
+			dataGridView_KeyList.RowTemplate.Height = 18;
 			dataGridView_KeyList.BackgroundColor = Color.White;
 			dataGridView_KeyList.ColumnCount = 3;
 			dataGridView_KeyList.Columns[0].Width = 35;
@@ -248,6 +249,8 @@ namespace MagicKeypad01
 					});
 				}
 			}
+			// Under Mono the selection changed before the values were set: show the current row now.
+			dataGridView_KeyList_SelectionChanged(this, EventArgs.Empty);
 		}
 
 		#region 編集ボタンクリックイベント

@@ -34,7 +34,7 @@ namespace MagicKeypad01.Tests
         }
 
         [Fact]
-        public void SequenceSettingShowsAndSavesTheSelectedKeysSequence()
+        public void SequenceSettingEditsTheSelectedKeyOfEachSet()
         {
             TestFiles.Clean();
             KeyList key = new KeyList();
@@ -43,6 +43,9 @@ namespace MagicKeypad01.Tests
             SequenceFileIO.LoadSequenceSetting("default", ref seq, 0, key);
             seq[0x1F, 0].SetName("二番目");
             SequenceFileIO.SaveSequenceSetting("default", ref seq, 0, key);
+            SequenceFileIO.LoadSequenceSetting("work", ref seq, 0, key);
+            seq[0x1E, 0].SetName("仕事");
+            SequenceFileIO.SaveSequenceSetting("work", ref seq, 0, key);
 
             Form_SequenceSetting f = new Form_SequenceSetting();
             f.ActiveSequenceSet = "default";
@@ -54,6 +57,11 @@ namespace MagicKeypad01.Tests
             TextBox name = Find<TextBox>(f, "textBox_SequenceName");
             Assert.Equal("二番目", name.Text);
             name.Text = "変更";
+
+            // 別のセットに切り替えると、選ばれている行のキーのシーケンスが表示される
+            Find<ComboBox>(f, "comboBox_Sequenceset").SelectedItem = "work";
+            Assert.Equal(0, grid.CurrentRow.Index);
+            Assert.Equal("仕事", name.Text);
             Find<Button>(f, "button_OK").PerformClick();
 
             SequenceFileIO.LoadSequenceSetting("default", ref seq, 0, key);
