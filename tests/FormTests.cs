@@ -68,5 +68,20 @@ namespace MagicKeypad01.Tests
             Assert.Equal("変更", seq[0x1F, 0].GetName());
             Assert.Equal("", seq[0x1E, 0].GetName());
         }
+
+        [Fact]
+        public void UsbioDeviceSettingWritesOnlyTheChangedConnectors()
+        {
+            Form_UsbioDeviceSetting f = new Form_UsbioDeviceSetting();
+            f.DeviceType[0] = 3;
+            f.DeviceType[1] = 1;
+            f.Show();
+            Assert.Equal("キー無し", Find<ComboBox>(f, "comboBox_Connector01").Text);
+            Find<ComboBox>(f, "comboBox_Connector02").SelectedIndex = 2;
+            Find<ComboBox>(f, "comboBox_Connector03").SelectedIndex = 1;
+            Find<Button>(f, "button_OK").PerformClick();
+            Assert.Equal(DialogResult.OK, f.DialogResult);
+            Assert.Equal(new int[] { 3, 2, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0 }, f.DeviceType);
+        }
     }
 }
