@@ -35,8 +35,8 @@ namespace MagicKeypad01
 		//スレッド
 		private Thread			thread01;
 		/// <summary>
-		/// Written by the polling thread and read by the UI timer; update is set last so the timer
-		/// only copies a completed pair.
+		/// Written by the polling thread and read by the UI timer, both under a lock on the form,
+		/// so the timer only copies a completed pair.
 		/// </summary>
 		private string			processName			= "";
 		private string			processTitle		= "";
@@ -333,12 +333,15 @@ namespace MagicKeypad01
 		private void timer1_Tick(object sender, System.EventArgs e)
 		{
 			//表示更新
-			if(update){
-				// Runs on the UI thread, so the background thread never touches the controls
-				// itself.
-				textBox_ProcessName.Text		= processName;
-				textBox_ProcessTitle.Text		= processTitle;
-				update							= false;
+			// The lock keeps a capture by the polling thread from landing between these lines.
+			lock(this){
+				if(update){
+					// Runs on the UI thread, so the background thread never touches the controls
+					// itself.
+					textBox_ProcessName.Text		= processName;
+					textBox_ProcessTitle.Text		= processTitle;
+					update							= false;
+				}
 			}
 		}
 		#endregion
@@ -381,10 +384,12 @@ namespace MagicKeypad01
 						//キーが押されたら
 						if(Global.UusbdDevice.GetKeyCode().Length!=0){
 							// Runs on every poll that sees a key held, not only on the press edge.
-							ActiveProcessDetector.GetActiveProcessInfo(
-								ref processName,
-								ref processTitle);
-							update		= true;
+							lock(this){
+								ActiveProcessDetector.GetActiveProcessInfo(
+									ref processName,
+									ref processTitle);
+								update		= true;
+							}
 						}
 					}
 				}

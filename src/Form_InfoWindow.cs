@@ -56,6 +56,8 @@ namespace MagicKeypad01
 
 		private void Control_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
+			// Only the left button drags; the right button is left to open the context menu.
+			if(e.Button != MouseButtons.Left){ return; }
 			ReleaseCapture();
 			// Adding 2 to SC_MOVE asks Windows for a mouse-driven move, so dragging the borderless
 			// window works. The capture must be released first or the move does not start.

@@ -581,10 +581,11 @@ namespace MagicKeypad01
 			// side by side. The static field keeps the mutex for the life of the process.
 			_mutex = new Mutex(false,Application.StartupPath.Replace('\\','|'));
 			// A zero timeout tests without waiting; false means another instance owns the mutex.
+			// The process ends here, before Load reads the settings, starts the device or saves
+			// anything on closing.
 			if(!_mutex.WaitOne(0,false))
 			{
-				Application.Exit();
-				return;
+				Environment.Exit(0);
 			}
 		}
 
@@ -615,6 +616,16 @@ namespace MagicKeypad01
 		    } 
 			else 
 			{
+				// The previous sound's buffer and device are released before they are replaced.
+				if( buffer != null )
+				{
+					buffer.Dispose();
+					buffer = null;
+				}
+				if( device != null )
+				{
+					device.Dispose();
+				}
    		        device = new Device();
         		device.SetCooperativeLevel( this, CooperativeLevel.Normal );
 		        BufferDescription desc = new BufferDescription();

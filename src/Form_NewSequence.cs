@@ -23,7 +23,11 @@ namespace MagicKeypad01
             // copy points at a listed file.
             comboBox_copySource.DropDownStyle = ComboBoxStyle.DropDownList;
             RefreshCombobox();
-            comboBox_copySource.SelectedIndex = 0;
+            // With no set file yet there is no copy source to select.
+            if (comboBox_copySource.Items.Count > 0)
+            {
+                comboBox_copySource.SelectedIndex = 0;
+            }
             if (checkBox_copy.Checked)
             {
                 comboBox_copySource.Enabled = true;
@@ -79,7 +83,7 @@ namespace MagicKeypad01
                     DialogResult = DialogResult.OK;
                     Close();
                 }
-                catch (System.NotSupportedException)
+                catch (Exception ex) when (ex is NotSupportedException || ex is ArgumentException)
                 {
                     MessageBox.Show("ファイル名が不正です" +
                         "\r\n\\ / : * ? \" < > | はファイル名に使えません");
@@ -89,6 +93,12 @@ namespace MagicKeypad01
                 catch (FileNotFoundException)
                 {
                     MessageBox.Show("コピー元のファイルが見つかりません");
+
+                    return;
+                }
+                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+                {
+                    MessageBox.Show("シーケンスセットを作成できません\r\n" + ex.Message);
 
                     return;
                 }
@@ -104,10 +114,16 @@ namespace MagicKeypad01
                     DialogResult = DialogResult.OK;
                     Close();
                 }
-                catch (System.NotSupportedException)
+                catch (Exception ex) when (ex is NotSupportedException || ex is ArgumentException)
                 {
                     MessageBox.Show("ファイル名が不正です" +
                         "\r\n\\ / : * ? \" < > | はファイル名に使えません");
+
+                    return;
+                }
+                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+                {
+                    MessageBox.Show("シーケンスセットを作成できません\r\n" + ex.Message);
 
                     return;
                 }

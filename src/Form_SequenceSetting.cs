@@ -92,8 +92,9 @@ namespace MagicKeypad01
 			dataGridView_KeyList.MultiSelect = false;
 			dataGridView_KeyList.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			dataGridView_KeyList.CellBorderStyle = DataGridViewCellBorderStyle.None;
-			// Mono draws no cell text in a row less than 4 pixels taller than the font.
-			dataGridView_KeyList.RowTemplate.Height = 18;
+			// Mono draws no cell text in a row too low for its font, and Japanese text, drawn with
+			// a taller fallback font, needs 22 pixels.
+			dataGridView_KeyList.RowTemplate.Height = 22;
 			dataGridView_KeyList.BackgroundColor = Color.White;
 			dataGridView_KeyList.ColumnCount = 3;
 			dataGridView_KeyList.Columns[0].Width = 35;
@@ -245,12 +246,14 @@ namespace MagicKeypad01
 					dataGridView_KeyList.Rows.Add(new object[] {
 						(i + 1).ToString("d2"),
 						"コネクター " + (i + 1).ToString(),
-						(i + 1).ToString()
+						Sequence[i, 0].GetName()
 					});
 				}
 			}
 			// Under Mono the selection changed before the values were set: show the current row now.
 			dataGridView_KeyList_SelectionChanged(this, EventArgs.Empty);
+			// With no key there is no sequence to edit.
+			panel_Push.Enabled = dataGridView_KeyList.RowCount > 0;
 		}
 
 		#region 編集ボタンクリックイベント

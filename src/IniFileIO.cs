@@ -74,7 +74,8 @@ namespace MagicKeypad01
 			{
 				if (directory == 0)
 				{
-					if (CheckFileExists(System.IO.Path.GetDirectoryName(filename), 1) == 0)
+					// A bare file name has an empty folder part; "." makes it the current folder.
+					if (CheckFileExists(System.IO.Path.GetDirectoryName(System.IO.Path.Combine(".", filename)), 1) == 0)
 					{
 						try 
 						{

@@ -42,11 +42,13 @@ namespace MagicKeypad01 {
                 Global.UusbdRunning = true;
             }
 
-            //main thread setup
-            mainThread.SetApartmentState(System.Threading.ApartmentState.STA);
-            mainThread.IsBackground = true;
-            mainThread.Priority = System.Threading.ThreadPriority.AboveNormal;
-            mainThread.Start();
+            //main thread setup (a device type with no thread of its own, such as Mouse, has none)
+            if (mainThread != null) {
+                mainThread.SetApartmentState(System.Threading.ApartmentState.STA);
+                mainThread.IsBackground = true;
+                mainThread.Priority = System.Threading.ThreadPriority.AboveNormal;
+                mainThread.Start();
+            }
 
             //start other
             StartMisc();
@@ -179,40 +181,45 @@ namespace MagicKeypad01 {
         private int ExecuteSequence(int state, int index, ref Sequence[,] TargetSequence) { //((main thread))
             string temp = "";
             int result = 0;
-            switch (state)
+            // The misc thread switches sets too: only one thread at a time runs a sequence, moves
+            // the history and reloads the sequences.
+            lock (previousSequenceSet)
             {
-                case 1:
-                result = TargetSequence[index, 0].Execute(ref temp);
-                // A result of 101 means the sequence asked to switch sets and wrote the new set
-                // name into temp. The current name is pushed first so that a later 102 can return
-                // to it.
-                if (result == 101)  //change sequenceSet
+                switch (state)
                 {
-                    previousSequenceSet.Push(activeSequenceSet);
-                    LoadSequenceSet(temp);
-                    activeSequenceSet = temp;
-                }
-                else if (result == 102 && previousSequenceSet.Count > 0)   //return to previous sequenceSet
-                {
-                    activeSequenceSet = previousSequenceSet.Pop();
-                    LoadSequenceSet(activeSequenceSet);
-                }
-                break;
+                    case 1:
+                    result = TargetSequence[index, 0].Execute(ref temp);
+                    // A result of 101 means the sequence asked to switch sets and wrote the new set
+                    // name into temp. The current name is pushed first so that a later 102 can return
+                    // to it.
+                    if (result == 101)  //change sequenceSet
+                    {
+                        previousSequenceSet.Push(activeSequenceSet);
+                        LoadSequenceSet(temp);
+                        activeSequenceSet = temp;
+                    }
+                    else if (result == 102 && previousSequenceSet.Count > 0)   //return to previous sequenceSet
+                    {
+                        activeSequenceSet = previousSequenceSet.Pop();
+                        LoadSequenceSet(activeSequenceSet);
+                    }
+                    break;
 
-                case 2:
-                result = TargetSequence[index, 1].Execute(ref temp);
-                if (result == 101)  //change sequenceSet
-                {
-                    previousSequenceSet.Push(activeSequenceSet);
-                    LoadSequenceSet(temp);
-                    activeSequenceSet = temp;
+                    case 2:
+                    result = TargetSequence[index, 1].Execute(ref temp);
+                    if (result == 101)  //change sequenceSet
+                    {
+                        previousSequenceSet.Push(activeSequenceSet);
+                        LoadSequenceSet(temp);
+                        activeSequenceSet = temp;
+                    }
+                    else if (result == 102 && previousSequenceSet.Count > 0)   //return to previous sequenceSet
+                    {
+                        activeSequenceSet = previousSequenceSet.Pop();
+                        LoadSequenceSet(activeSequenceSet);
+                    }
+                    break;
                 }
-                else if (result == 102 && previousSequenceSet.Count > 0)   //return to previous sequenceSet
-                {
-                    activeSequenceSet = previousSequenceSet.Pop();
-                    LoadSequenceSet(activeSequenceSet);
-                }
-                break;
             }
             return 0;
         }
@@ -253,10 +260,13 @@ namespace MagicKeypad01 {
                 // avoids reloading about once per millisecond.
                 if (setChanger.GetSettingByProcess(ref process))
                 {
-                    if (process != activeSequenceSet)
+                    lock (previousSequenceSet)
                     {
-                        ResetPreviousSequenceSet();
-                        this.SetActiveSequenceSet(process);
+                        if (process != activeSequenceSet)
+                        {
+                            ResetPreviousSequenceSet();
+                            this.SetActiveSequenceSet(process);
+                        }
                     }
                 }
 
@@ -479,9 +489,8 @@ namespace MagicKeypad01 {
         /// <returns>Error number</returns>
         public int SetUsbioDeviceType(int i, int value)
         {
-            // The setter accepts 0..4, but a 4 stored here is read back as 0 on the next load,
-            // because the loader clamps values to 0..3.
-            if (i < 0 || i > 11 || value < 0 || value > 4) { return 1; }
+            // Valid types are 0..3, the same range that the loader and UsbioState.Init accept.
+            if (i < 0 || i > 11 || value < 0 || value > 3) { return 1; }
             usbioDeviceType[i] = value;
             return 0;
         }

@@ -50,8 +50,7 @@ namespace MagicKeypad01
 		// 戻り値：0=正常終了 1=エラー
 		public int StartMain()
 		{
-			// Any deviceType other than -1 or 0 leaves mainThread null, and the next line then
-			// throws NullReferenceException.
+			// Any deviceType other than -1 or 0 has no polling thread; only the misc thread runs.
 			if(deviceType == -1){
 				mainThread = new Thread(new ThreadStart(UsbioThread));
 			}
@@ -59,10 +58,12 @@ namespace MagicKeypad01
 				mainThread = new Thread(new ThreadStart(UusbdThread));
 				Global.UusbdRunning = true;
 			}
-			mainThread.SetApartmentState(ApartmentState.STA);
-			mainThread.IsBackground = true;
-			mainThread.Priority = System.Threading.ThreadPriority.AboveNormal;
-			mainThread.Start();
+			if(mainThread != null){
+				mainThread.SetApartmentState(ApartmentState.STA);
+				mainThread.IsBackground = true;
+				mainThread.Priority = System.Threading.ThreadPriority.AboveNormal;
+				mainThread.Start();
+			}
 			
 			StartMisc();
 			return 0;
@@ -182,45 +183,50 @@ namespace MagicKeypad01
 			int result = 0;
 
 			if(state == 1 || state == 2){
-				// state 1 runs column 0 and state 2 runs column 1. All other states, including no
-				// change, are ignored. A null Sequence in that slot throws.
-				result = TargetSequence[index, state-1].Execute(ref tempParam);
+				// The misc thread switches sets too: only one thread at a time runs a sequence, moves
+				// the history and reloads the sequences.
+				lock(previousSequenceSet){
+					// state 1 runs column 0 and state 2 runs column 1. All other states, including no
+					// change, are ignored. A null Sequence in that slot throws.
+					result = TargetSequence[index, state-1].Execute(ref tempParam);
 
-				switch(result){
-					case 101:	// セット切り替え
-						// The current name is pushed before switching, so command 102 can return
-						// to it.
-						previousSequenceSet.Push(activeSequenceSet);
-						SetActiveSequenceSet(tempParam);
-						break;
-					case 102:	// 切り替えセットを戻す
-						// When the history is empty, "go back" does nothing.
-						if(previousSequenceSet.Count > 0){
-							SetActiveSequenceSet(previousSequenceSet.Pop());
-						}
-						break;
-					case 103:	// 自動切り替え機能の有効化/無効化/トグル
-						// A parameter that is not a number throws FormatException on this worker
-						// thread. Any number other than 0-2 is ignored.
-						switch(System.Convert.ToInt32(tempParam)){
-							case 0:
-								Global.Setting.EnableAutoSetChange = 0;
-								break;
-							case 1:
-								Global.Setting.EnableAutoSetChange = 1;
-								break;
-							case 2:
-								if(Global.Setting.EnableAutoSetChange == 0){
-									Global.Setting.EnableAutoSetChange = 1;
-								}
-								else{
+					switch(result){
+						case 101:	// セット切り替え
+							// The current name is pushed before switching, so command 102 can return
+							// to it.
+							previousSequenceSet.Push(activeSequenceSet);
+							SetActiveSequenceSet(tempParam);
+							break;
+						case 102:	// 切り替えセットを戻す
+							// When the history is empty, "go back" does nothing.
+							if(previousSequenceSet.Count > 0){
+								SetActiveSequenceSet(previousSequenceSet.Pop());
+							}
+							break;
+						case 103:	// 自動切り替え機能の有効化/無効化/トグル
+							// A parameter that is not a number, or any number other than 0-2, is
+							// ignored.
+							int mode;
+							switch(int.TryParse(tempParam, out mode) ? mode : -1){
+								case 0:
 									Global.Setting.EnableAutoSetChange = 0;
-								}
-								break;
-						}
-						break;
-					default:
-						break;
+									break;
+								case 1:
+									Global.Setting.EnableAutoSetChange = 1;
+									break;
+								case 2:
+									if(Global.Setting.EnableAutoSetChange == 0){
+										Global.Setting.EnableAutoSetChange = 1;
+									}
+									else{
+										Global.Setting.EnableAutoSetChange = 0;
+									}
+									break;
+							}
+							break;
+						default:
+							break;
+					}
 				}
 			}
 			return 0;
@@ -260,9 +266,11 @@ namespace MagicKeypad01
 					if(setChanger.GetSettingByProcess(ref tempSetName)){
 						// Switching only on a real change avoids reloading every 50 ms. An
 						// automatic switch clears the manual history.
-						if(tempSetName != activeSequenceSet){
-							ResetPreviousSequenceSet();
-							SetActiveSequenceSet(tempSetName);
+						lock(previousSequenceSet){
+							if(tempSetName != activeSequenceSet){
+								ResetPreviousSequenceSet();
+								SetActiveSequenceSet(tempSetName);
+							}
 						}
 					}
 				}
@@ -467,9 +475,8 @@ namespace MagicKeypad01
 		// 戻り地：0=正常終了 1=不正な指定
 		public int SetUsbioDeviceType(int i, int value)
 		{
-			// This accepts types 0-4, but loading resets anything above 3 to 0, so 4 does not
-			// survive a reload.
-			if(i < 0 || i > 11 || value < 0 || value > 4){
+			// Valid types are 0-3, the same range that loading and UsbioState.Init accept.
+			if(i < 0 || i > 11 || value < 0 || value > 3){
 				return 1;
 			}
 			else{

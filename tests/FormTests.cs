@@ -70,6 +70,71 @@ namespace MagicKeypad01.Tests
         }
 
         [Fact]
+        public void SequenceSettingShowsPedalNamesAndLeavesNoKeyUnedited()
+        {
+            TestFiles.Clean();
+            Sequence[,] seq = new Sequence[12, 2];
+            SequenceFileIO.LoadSequenceSetting("default", ref seq, -1, new KeyList());
+            seq[1, 0].SetName("右ペダル");
+            SequenceFileIO.SaveSequenceSetting("default", ref seq, -1, new KeyList());
+
+            Form_SequenceSetting f = new Form_SequenceSetting();
+            f.ActiveSequenceSet = "default";
+            f.DeviceType = -1;
+            f.key.Load("0,1,2,3,4,5,6,7,8,9,A,B");
+            f.Show();
+            Assert.Equal("右ペダル", Find<DataGridView>(f, "dataGridView_KeyList")[2, 1].Value);
+            f.Close();
+
+            // キーがひとつもなければ編集するシーケンスもない
+            f = new Form_SequenceSetting();
+            f.ActiveSequenceSet = "default";
+            f.DeviceType = 0;
+            f.Show();
+            Find<Button>(f, "button_AddPush").PerformClick();
+            Find<Button>(f, "button_EditRelease").PerformClick();
+            Assert.Equal(0, Find<ListBox>(f, "listBox_ActionPush").Items.Count);
+            f.Close();
+        }
+
+        [Fact]
+        public void NewSequenceOpensWithoutSetsAndReportsANameItCannotCreate()
+        {
+            TestFiles.Clean();
+            System.IO.Directory.CreateDirectory(TestFiles.StartupFile("sequenceset"));
+            Form_NewSequence f = new Form_NewSequence();
+            f.Show();
+            Assert.Equal(0, Find<ComboBox>(f, "comboBox_copySource").Items.Count);
+            f.Close();
+
+            // 長すぎる名前は作成も複製もできない: メッセージを出してダイアログに残る
+            System.IO.File.WriteAllText(TestFiles.StartupFile("sequenceset/default.ini"), "");
+            foreach (bool copy in new bool[] { false, true })
+            {
+                f = new Form_NewSequence();
+                f.Show();
+                Find<TextBox>(f, "textBox_sequenceName").Text = new string('a', 300);
+                Find<CheckBox>(f, "checkBox_copy").Checked = copy;
+                int messages = 0;
+                Timer closer = new Timer();
+                closer.Interval = 100;
+                closer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms)
+                    {
+                        if (open != f) { messages++; open.Close(); break; }
+                    }
+                };
+                closer.Start();
+                Find<Button>(f, "button_OK").PerformClick();
+                closer.Stop();
+                Assert.Equal(1, messages);
+                Assert.NotEqual(DialogResult.OK, f.DialogResult);
+                f.Close();
+            }
+        }
+
+        [Fact]
         public void UsbioDeviceSettingWritesOnlyTheChangedConnectors()
         {
             Form_UsbioDeviceSetting f = new Form_UsbioDeviceSetting();

@@ -26,6 +26,19 @@ namespace MagicKeypad01.Tests
             Assert.Equal("x", ini.GetIniString("Other", "Missing", "x"));
             Assert.Equal("; comment\n[Device]\nDeviceType=0\nKeyList=1E,1F\nUusbdIf=2\n\n[Other]\nA=1\n[新しい]\n名前=シーケンス 日本語\n",
                 File.ReadAllText(file));
+
+            // フォルダのない名前はカレントフォルダに作られる
+            string current = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(Path.GetDirectoryName(file));
+            try
+            {
+                Assert.Equal(0, IniFileIO.CheckFileExists("AutoSetChange.ini", 0));
+                Assert.True(File.Exists(TestFiles.StartupFile("AutoSetChange.ini")));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(current);
+            }
         }
     }
 }

@@ -107,6 +107,19 @@ namespace MagicKeypad01.Tests
         }
 
         [Fact]
+        public void MouseDeviceTypeStartsWithoutAPollingThread()
+        {
+            TestFiles.Clean();
+            new IniFileIO(TestFiles.StartupFile("setting.ini")).SetIniString("Device", "DeviceType", "1");
+            MagicKeypad keypad = new MagicKeypad();
+            keypad.LoadSetting();
+            Assert.Equal("Mouse test", keypad.GetDeviceName());
+            Assert.Equal(0, keypad.StartMain());
+            Assert.Equal(1, keypad.GetDeviceConnection());
+            keypad.StopMain();
+        }
+
+        [Fact]
         public void PedalSwitchRunsItsSequenceWhenOpened()
         {
             TestFiles.Clean();
