@@ -28,13 +28,17 @@ namespace MagicKeypad01
         {
             if (needToRefresh)
             {
-                RefreshListbox();
+                // Cleared before the redraw, so a key added during it sets the flag again.
                 needToRefresh = false;
+                RefreshListbox();
             }
         }
         void button_clear_Click(object sender, EventArgs e)
         {
-            key.DelAllData();
+            lock (this)
+            {
+                key.DelAllData();
+            }
             needToRefresh = true;
         }
         void Form_UusbdDeviceSetting_FormClosing(object sender, FormClosingEventArgs e)
@@ -70,7 +74,7 @@ namespace MagicKeypad01
                         if (data.Length > 0)
                         {
                             // Key codes are added here on the worker thread while the timer reads
-                            // the same list on the UI thread.
+                            // the same list on the UI thread; both hold the lock.
                             AddNewKey(data);
                             // Only a flag is set here because list box controls must be touched on
                             // the UI thread; the 50 ms timer picks it up.
@@ -89,14 +93,17 @@ namespace MagicKeypad01
 
         private int AddNewKey(int[] data)
         {
-            for (int i = 0; i < data.Length; i++)
+            lock (this)
             {
-                // Only codes not already recorded are added, and the list is re-sorted after each
-                // one so it stays in ascending order.
-                if (key.SearchData(data[i]) == 0)
+                for (int i = 0; i < data.Length; i++)
                 {
-                    key.AddData(data[i]);
-                    key.Soat();
+                    // Only codes not already recorded are added, and the list is re-sorted after each
+                    // one so it stays in ascending order.
+                    if (key.SearchData(data[i]) == 0)
+                    {
+                        key.AddData(data[i]);
+                        key.Soat();
+                    }
                 }
             }
             return 0;
@@ -113,11 +120,14 @@ namespace MagicKeypad01
         private void RefreshListbox()
         {
             listBox_KeyList.Items.Clear();
-            for (int i = 0; i < key.GetLength(); i++)
+            lock (this)
             {
-                // Each stored code is used as a row index into the first two columns of
-                // UsbkeyTable.Table, so a code outside the table's rows would throw.
-                listBox_KeyList.Items.Add(UsbkeyTable.Table[key.GetData(i), 0] + "\t" + UsbkeyTable.Table[key.GetData(i), 1]);
+                for (int i = 0; i < key.GetLength(); i++)
+                {
+                    // Each stored code is used as a row index into the first two columns of
+                    // UsbkeyTable.Table, so a code outside the table's rows would throw.
+                    listBox_KeyList.Items.Add(UsbkeyTable.Table[key.GetData(i), 0] + "\t" + UsbkeyTable.Table[key.GetData(i), 1]);
+                }
             }
         }
     }

@@ -202,13 +202,16 @@ namespace MagicKeypad01
 		private int AddAllKey(int[] data)
 		{
 			// The list is rebuilt on every good read, so it shows only the keys held in the latest
-			// poll, not a history.
-			key = new KeyList();
-			for (int d=0; d<data.Length; d++) 
+			// poll, not a history. The timer draws it on the UI thread: both hold the lock.
+			lock (this)
 			{
-				key.AddData(data[d]);
+				key = new KeyList();
+				for (int d=0; d<data.Length; d++) 
+				{
+					key.AddData(data[d]);
+				}
+				key.Soat();
 			}
-			key.Soat();
 
 			return(0);
 		}
@@ -217,11 +220,14 @@ namespace MagicKeypad01
 		private void RefreshListbox()
 		{
 			listBox_KeyList.Items.Clear();
-			for (int d=0; d<key.GetLength(); d++)
+			lock (this)
 			{
-				// Each key code is used as a row index into UsbkeyTable.Table, so it must lie
-				// within the table; the two columns are joined by a tab.
-				listBox_KeyList.Items.Add( UsbkeyTable.Table[key.GetData(d),0] + "\t" + UsbkeyTable.Table[key.GetData(d),1] ) ;
+				for (int d=0; d<key.GetLength(); d++)
+				{
+					// Each key code is used as a row index into UsbkeyTable.Table, so it must lie
+					// within the table; the two columns are joined by a tab.
+					listBox_KeyList.Items.Add( UsbkeyTable.Table[key.GetData(d),0] + "\t" + UsbkeyTable.Table[key.GetData(d),1] ) ;
+				}
 			}
 		}
 

@@ -103,10 +103,21 @@ namespace MagicKeypad01
 		/// </summary>
 		public override int ReadyForComeback()
 		{
-			((UsbTenkeyState)state).Init();
-			((UsbTenkeyState)state).Start();
+			// As in DeviceInitialize, the read thread starts only on a device that opened.
+			if (((UsbTenkeyState)state).Init() != 0)
+			{
+				// connection fail
+				deviceConnection = 1;
+			}
+			else
+			{
+				((UsbTenkeyState)state).Start();
 
-			return (0);
+				// connection success
+				deviceConnection = 0;
+			}
+
+			return (deviceConnection);
 		}
 		#endregion
 	}

@@ -87,7 +87,11 @@ namespace MagicKeypad01
 		// デストラクタ
 		~UsbTenkeyState()
 		{
-			Uusbd.Uusbd_Close(husb);
+			// 開いているハンドルだけを閉じる
+			if (husb != IntPtr.Zero && husb != (System.IntPtr)(-1))
+			{
+				Uusbd.Uusbd_Close(husb);
+			}
 		}
 
 		/// <summary>
@@ -126,6 +130,8 @@ namespace MagicKeypad01
 			// check active state
 			if (Uusbd.Uusbd_Check(husb) != 0)
 			{
+				Uusbd.Uusbd_Close(husb);
+				husb = IntPtr.Zero;
 				used = 0;
 				return (1);
 			}
@@ -176,11 +182,15 @@ namespace MagicKeypad01
 			// データが空であれば、あらかじめ用意しておいたデータを入れる
 			if (dataQueue.Count < 1)
 			{
-				for (int i = 0; i < UusbdBufSize; i++)
+				// The read thread writes lastQueueData under the same lock.
+				lock (lastQueueData)
 				{
-					// With no new report the last one read is repeated, so a held key stays held
-					// instead of looking released.
-					currentData[i] = lastQueueData[i];
+					for (int i = 0; i < UusbdBufSize; i++)
+					{
+						// With no new report the last one read is repeated, so a held key stays held
+						// instead of looking released.
+						currentData[i] = lastQueueData[i];
+					}
 				}
 			}
 			// データがあれば、現在の状態に格納しておく
@@ -312,10 +322,17 @@ namespace MagicKeypad01
 		{
 			// USBハンドルをクローズ
 			Uusbd.Uusbd_ResetPipe(h);
-			// Stop runs before this in ReadyForStandby, so the read thread no longer uses the
-			// handles.
+			// Stop runs before this in ReadyForStandby and aborts the read thread; the pipe reset
+			// ends its pending read, and the handles are closed only after the thread has ended.
+			if (readDataThread != null)
+			{
+				readDataThread.Join();
+			}
 			Uusbd.Uusbd_ResetDevice(husb);
 			Uusbd.Uusbd_Close(husb);
+			husb = IntPtr.Zero;
+			// 次の Init でデバイスを開き直す
+			used = 0;
 			return (0);
 		}
 
@@ -398,11 +415,14 @@ namespace MagicKeypad01
 					// A clone is queued because uusbdBuf is reused by the next read.
 					dataQueue.Enqueue(uusbdBuf.Clone());
 
-					for (int i = 0; i < UusbdBufSize; i++)
+					lock (lastQueueData)
 					{
-						// Keeps the newest report so RefreshState can repeat it when the queue is
-						// empty.
-						lastQueueData[i] = uusbdBuf[i];
+						for (int i = 0; i < UusbdBufSize; i++)
+						{
+							// Keeps the newest report so RefreshState can repeat it when the queue is
+							// empty.
+							lastQueueData[i] = uusbdBuf[i];
+						}
 					}
 				}
 
@@ -412,8 +432,8 @@ namespace MagicKeypad01
 
 		private byte[] lastQueueData = new byte[UusbdBufSize];
 
-		// 受信データのキュー
-		private Queue dataQueue = null;
+		// 受信データのキュー (RefreshState may run before the read thread replaces it)
+		private Queue dataQueue = Queue.Synchronized(new Queue());
 		/// <summary>
 		/// Static, so used is shared by every instance; while it is 1 no instance opens a new
 		/// handle.

@@ -38,6 +38,10 @@ namespace MagicKeypad01
 		//初期化
 		public int Init()
 		{
+			//前回のドライバハンドルを解放する
+			if(husb != IntPtr.Zero && husb.ToInt32() != -1){
+				Uusbd.Uusbd_Close(husb);
+			}
 			//UUSBDドライバハンドルを初期化する
 			if(uusbdFlag == 0){
 				husb = Uusbd.Uusbd_Open();

@@ -148,5 +148,100 @@ namespace MagicKeypad01.Tests
             Assert.Equal(DialogResult.OK, f.DialogResult);
             Assert.Equal(new int[] { 3, 2, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0 }, f.DeviceType);
         }
+
+        [Fact]
+        public void UusbdDeviceSettingRecordsEachPressedKeyOnce()
+        {
+            TestFiles.Clean();
+            TestFiles.MakeFifo();
+            Global.UusbdDevice.Init();
+            Form_UusbdDeviceSetting f = new Form_UusbdDeviceSetting();
+            f.Show();
+            Button clear = Find<Button>(f, "button_clear");
+            Assert.Equal(0, BrokenRedraws(f, clear));
+
+            clear.PerformClick();
+            TestFiles.SendKeys(0x1F, 0x1E);
+            TestFiles.SendKeys(0x1E);
+            TestFiles.SendKeys();
+            WaitForRows(f, "0x1E\t1", "0x1F\t2");
+            TestFiles.WaitFor(() => Global.UusbdDevice.GetKeyCode().Length == 0);
+            f.Close();
+            Assert.Equal("1E,1F", f.GetKeylist());
+        }
+
+        [Fact]
+        public void UusbdShowDeviceInfoListsTheHeldKeys()
+        {
+            TestFiles.Clean();
+            TestFiles.MakeFifo();
+            Global.UusbdDevice.Init();
+            Form_UusbdShowDeviceInfo f = new Form_UusbdShowDeviceInfo();
+            f.Show();
+            Assert.Equal(0, BrokenRedraws(f, null));
+
+            TestFiles.SendKeys(0x1F, 0x1E);
+            WaitForRows(f, "0x1E\t1", "0x1F\t2");
+            TestFiles.SendKeys();
+            WaitForRows(f);
+            f.Close();
+        }
+
+        /// <summary>
+        /// Sends reports of six keys each (04-09, 0A-0F, ... 22-27 in turn, each once the form has
+        /// read the one before) for a second while the form's timer redraws its key list (and
+        /// clear, if given, is clicked), and counts the redraws that are not whole reports in
+        /// ascending order. Returns once the form has shown the last report, key 0x65 alone.
+        /// </summary>
+        static int BrokenRedraws(Form f, Button clear)
+        {
+            ListBox list = Find<ListBox>(f, "listBox_KeyList");
+            bool stop = false;
+            System.Threading.Thread writer = new System.Threading.Thread(delegate ()
+            {
+                for (byte k = 4; !stop; k = (byte)(k == 34 ? 4 : k + 6))
+                {
+                    TestFiles.SendKeys(k, (byte)(k + 1), (byte)(k + 2), (byte)(k + 3), (byte)(k + 4), (byte)(k + 5));
+                    // 読まれるまで待つ: 次の報告は前の報告のあとに届く
+                    while (!stop && System.Array.IndexOf(Global.UusbdDevice.GetKeyCode(), (int)k) < 0)
+                    {
+                        System.Threading.Thread.Sleep(1);
+                    }
+                }
+                TestFiles.SendKeys(0x65);
+            });
+            writer.Start();
+            int broken = 0;
+            for (System.DateTime end = System.DateTime.Now.AddSeconds(1); System.DateTime.Now < end; System.Threading.Thread.Sleep(1))
+            {
+                if (clear != null) { clear.PerformClick(); }
+                Application.DoEvents();
+                bool whole = list.Items.Count % 6 == 0;
+                for (int i = 1; i < list.Items.Count; i++)
+                {
+                    whole &= string.CompareOrdinal((string)list.Items[i - 1], (string)list.Items[i]) < 0;
+                }
+                if (!whole) { broken++; }
+            }
+            stop = true;
+            writer.Join();
+            for (int i = 0; i < 300 && (list.Items.Count == 0 || (string)list.Items[list.Items.Count - 1] != "0x65\tApplication"); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            return broken;
+        }
+
+        static void WaitForRows(Form f, params string[] rows)
+        {
+            ListBox list = Find<ListBox>(f, "listBox_KeyList");
+            for (int i = 0; i < 300 && list.Items.Count != rows.Length; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Assert.Equal(rows, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<string>(list.Items)));
+        }
     }
 }
