@@ -145,8 +145,10 @@ namespace MagicKeypad01
 			for (int i = 0; i < UusbdBufSize; i++)
 			{
 				// A zeroed lastData makes every key read as not held before, so the first report
-				// can show new presses.
+				// can show new presses; RefreshState first copies currentData into lastData, so
+				// both are zeroed.
 				lastData[i] = 0;
+				currentData[i] = 0;
 			}
 
 			// 0 means connected; the read thread sets -1 on a failed read and back to 0 on the

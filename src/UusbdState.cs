@@ -81,8 +81,9 @@ namespace MagicKeypad01
 			//データを初期化
 			for(int i=0; i<8; i++){
 				// Clearing the previous state makes a key already held at reconnect read as a
-				// fresh press.
+				// fresh press; RefreshState first copies currentData into lastData, so both go.
 				lastData[i]	= 0;
+				currentData[i]	= 0;
 			}
 
 			deviceState		= 0;

@@ -31,10 +31,19 @@ namespace MagicKeypad01.Tests
             Assert.Equal(2, device.GetChange(0x1E));
             Assert.Equal(2, device.GetChange(0x1F));
 
-            // FIFO を消すと切断になる
+            // FIFO を消すと切断になる (キーは押したまま)
+            TestFiles.SendKeys(0x1E);
+            device.RefreshState();
             File.Delete(TestFiles.Fifo);
             Assert.Equal(1, device.RefreshState());
             Assert.True(device.IsDisconnect());
+
+            // 再接続後の最初の報告で押されているキーは、新たに押されたことになる
+            TestFiles.MakeFifo();
+            Assert.Equal(0, device.Init());
+            TestFiles.SendKeys(0x1E);
+            device.RefreshState();
+            Assert.Equal(1, device.GetChange(0x1E));
         }
 
         [Fact]
