@@ -157,16 +157,22 @@ namespace MagicKeypad01.Tests
             Global.UusbdDevice.Init();
             Form_UusbdDeviceSetting f = new Form_UusbdDeviceSetting();
             f.Show();
-            Button clear = Find<Button>(f, "button_clear");
-            Assert.Equal(0, BrokenRedraws(f, clear));
+            try
+            {
+                Button clear = Find<Button>(f, "button_clear");
+                Assert.Equal(0, BrokenRedraws(f, clear));
 
-            clear.PerformClick();
-            TestFiles.SendKeys(0x1F, 0x1E);
-            TestFiles.SendKeys(0x1E);
-            TestFiles.SendKeys();
-            WaitForRows(f, "0x1E\t1", "0x1F\t2");
-            TestFiles.WaitFor(() => Global.UusbdDevice.GetKeyCode().Length == 0);
-            f.Close();
+                clear.PerformClick();
+                TestFiles.SendKeys(0x1F, 0x1E);
+                TestFiles.SendKeys(0x1E);
+                TestFiles.SendKeys();
+                WaitForRows(f, "0x1E\t1", "0x1F\t2");
+                TestFiles.WaitFor(() => Global.UusbdDevice.GetKeyCode().Length == 0);
+            }
+            finally
+            {
+                f.Close();
+            }
             Assert.Equal("1E,1F", f.GetKeylist());
         }
 
@@ -178,13 +184,20 @@ namespace MagicKeypad01.Tests
             Global.UusbdDevice.Init();
             Form_UusbdShowDeviceInfo f = new Form_UusbdShowDeviceInfo();
             f.Show();
-            Assert.Equal(0, BrokenRedraws(f, null));
+            try
+            {
+                Assert.Equal(0, BrokenRedraws(f, null));
 
-            TestFiles.SendKeys(0x1F, 0x1E);
-            WaitForRows(f, "0x1E\t1", "0x1F\t2");
-            TestFiles.SendKeys();
-            WaitForRows(f);
-            f.Close();
+                TestFiles.SendKeys(0x1F, 0x1E);
+                WaitForRows(f, "0x1E\t1", "0x1F\t2");
+                TestFiles.SendKeys();
+                WaitForRows(f);
+            }
+            finally
+            {
+                // 失敗しても読み取りスレッドを止める
+                f.Close();
+            }
         }
 
         /// <summary>
@@ -225,22 +238,14 @@ namespace MagicKeypad01.Tests
             }
             stop = true;
             writer.Join();
-            for (int i = 0; i < 300 && (list.Items.Count == 0 || (string)list.Items[list.Items.Count - 1] != "0x65\tApplication"); i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
+            TestFiles.WaitFor(() => list.Items.Count > 0 && (string)list.Items[list.Items.Count - 1] == "0x65\tApplication");
             return broken;
         }
 
         static void WaitForRows(Form f, params string[] rows)
         {
             ListBox list = Find<ListBox>(f, "listBox_KeyList");
-            for (int i = 0; i < 300 && list.Items.Count != rows.Length; i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
+            TestFiles.WaitFor(() => list.Items.Count == rows.Length);
             Assert.Equal(rows, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<string>(list.Items)));
         }
     }

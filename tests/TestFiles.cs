@@ -51,9 +51,10 @@ namespace MagicKeypad01.Tests
             }
         }
 
+        /// <summary>Waits up to 3 s, handling the open forms' messages (their timers) meanwhile.</summary>
         public static void WaitFor(Func<bool> condition)
         {
-            for (int i = 0; i < 300 && !condition(); i++) { Thread.Sleep(10); }
+            for (int i = 0; i < 300 && !condition(); i++) { Application.DoEvents(); Thread.Sleep(10); }
         }
 
         public static string Run(string file, string args)
